@@ -13,6 +13,7 @@ public static partial class Scenes
 			Engine.Register(font, new Font { name = font });
 		Engine.Builders.Clear();
 		Engine.Builders["Title"] = Title;
+		Engine.Builders["Main"] = WorldMap;
 	}
 
 	/// <summary>Missing art: a blank placeholder with a name.</summary>

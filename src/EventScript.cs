@@ -2034,6 +2034,7 @@ public class EventScript : MonoBehaviour
 					BaseManager.basedata[ @event.GetID( 2 ) ].SetArmy( 0 );
 					@event.ResetResult();
 					@event.StartEvent( 34 );
+					yield break;														// 34 runs on its own; this Run must not fall into 34's steps
 				}
 				else if ( 4 == @event.GetResult() )														// 主君の軍団なら
 				{
@@ -2056,6 +2057,7 @@ public class EventScript : MonoBehaviour
 					BaseManager.basedata[ @event.GetID( 2 ) ].SetArmy( 0 );
 					@event.ResetResult();
 					@event.StartEvent( 34 );
+					yield break;														// 34 runs on its own; this Run must not fall into 34's steps
 				}
 				else
 				{
@@ -2565,9 +2567,9 @@ public class EventScript : MonoBehaviour
 					&& FactionManager.factiondata[ ID1 ].GetConquest() == FactionManager.factiondata[ i ].GetDefend() )				// 負けた国が防衛していた拠点を
 						FactionManager.factiondata[ i ].SetDefend( -1 );
 
-					FactionManager.factiondata[ ID1 ].SetIsDead( 1 );
-					FactionManager.factiondata[ ID1 ].SetConquest( -1 );				// その国のすべての侵略目標中止
-					FactionManager.factiondata[ ID1 ].SetDefend( -1 );					// その国のすべての防衛目標終了
+					FactionManager.factiondata[ ID3 ].SetIsDead( 1 );
+					FactionManager.factiondata[ ID3 ].SetConquest( -1 );				// その国のすべての侵略目標中止
+					FactionManager.factiondata[ ID3 ].SetDefend( -1 );					// その国のすべての防衛目標終了
 
 					if ( 0 == player.GetLanguage() )
 						gui.ShowText( "首都が征服されたことで\n" + FactionManager.factiondata[ ID3 ].GetFactionName() + "は滅亡しました…" );

@@ -4,7 +4,7 @@ using System;
 /// of FactionDefs.
 /// </summary>
 public enum FactionType {    Mercenary,    Empire,    Kingdom,    Republic,    Holy,    Player,    Burgler,}
-public enum RelationType {    Wars,    UnderEstimate,    DisLike,    NoInterEst,    Like,    Friend,}
+public enum RelationType {    Wars,    UnderEstimate,    DisLike,    NoInterEst,    Like,    Friend,    Peace,    War = Wars,}
 public class FactionData : UnityEngine.MonoBehaviour
 {
     FactionManager factionmanager;

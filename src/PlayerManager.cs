@@ -167,8 +167,9 @@ public class PlayerManager : MonoBehaviour
 		
 		if(false==(isCity||isBattle))
 		{
-			// Game time only advances while the player is standing still on the world map.
-			if(false==(player.isMoving))
+			// Game time only advances while the player moves or waits (holds the stick down) on
+			// the world map.
+			if(player.isMoving)
 			{
 				// At GameSpeed 0.5 it takes 2 real seconds to reach 1, so one game hour passes
 				// every 2 seconds. Resetting sec to 0 drops any overshoot beyond 1.
