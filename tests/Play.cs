@@ -29,11 +29,60 @@ public static class Play
 	public static void Tap(this GameHost game, params string[] buttons)
 	{
 		foreach (string b in buttons)
-			Assert.True(game.Press(b), "no button " + b + " on:\n" + game.ScreenText());
+			Assert.True(game.Press(b), "no button " + b + " in " + game.Scene + " on:\n" + game.ScreenText() + string.Join("\n", game.Errors));
+	}
+
+	/// <summary>Taps Next until the screen shows the text.</summary>
+	public static void NextUntil(this GameHost game, string text)
+	{
+		while (!game.ScreenText().Contains(text)) game.Tap("NextBtn");
+	}
+
+	/// <summary>Taps Next while there is one.</summary>
+	public static void Through(this GameHost game)
+	{
+		while (game.Buttons().Contains("NextBtn")) game.Tap("NextBtn");
 	}
 
 	public static void NoErrors(this GameHost game)
 	{
 		Assert.Empty(game.Errors);
+	}
+}
+
+/// <summary>The world map, with a running world as the map itself keeps it (a new world, written
+/// by DataManager.InstanceMainData), then the given PlayerPrefs laid over it and the map loaded again,
+/// as when the player comes back from another scene.</summary>
+public static class World
+{
+	public static GameHost Map(params string[] prefs)
+	{
+		GameHost game = Play.Start("Main", false, "i_playerdata_font=2", "language=1");
+		Managers<DataManager>().InstanceMainData();
+		PlayerPrefs.SetInt("i_flag0", 14);
+		foreach (int f in new[] { 13, 14, 15, 16 }) PlayerPrefs.SetInt("i_flag" + f, 1);
+		foreach (string p in prefs)
+		{
+			int eq = p.IndexOf('=');
+			string value = p.Substring(eq + 1);
+			if (value.StartsWith("\"")) PlayerPrefs.SetString(p.Substring(0, eq), value.Trim('"'));
+			else PlayerPrefs.SetInt(p.Substring(0, eq), int.Parse(value));
+		}
+		Application.LoadLevel("Main");
+		game.Frame();
+		game.Frame();
+		game.Take();
+		return game;
+	}
+
+	public static T Managers<T>() where T : Component
+	{
+		return (T)GameObject.Find("Managers").GetComponent(typeof(T));
+	}
+
+	/// <summary>Where the player stands, in the saved form (hundredths).</summary>
+	public static string[] At(Vector3 p)
+	{
+		return new[] { "i_unitdata0_PosX=" + (int)(p.x * 100), "i_unitdata0_PosZ=" + (int)(p.z * 100) };
 	}
 }

@@ -1,0 +1,230 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class MainTests
+{
+	static PlayerManager Player { get { return World.Managers<PlayerManager>(); } }
+
+	[Fact]
+	public void WalkMovesTurnsAndRunsTheClock()
+	{
+		GameHost game = World.Map();
+		Vector3 start = UnitManager.unit[0].transform.position;
+		int hour = Player.GetHour();
+		game.Key(KeyCode.W, true);
+		game.Wait(2f);
+		game.Key(KeyCode.W, false);
+		float walked = Vector3.Distance(start, UnitManager.unit[0].transform.position);
+		Assert.InRange(walked, 7f, 8.5f);
+		Assert.Equal(hour + 1, Player.GetHour());
+		Assert.Contains((24 - Player.GetHour()) + "　", game.Screen().Select(l => l.Substring(l.IndexOf(' ') + 1)));
+
+		// Waiting (the stick held down) runs the clock without moving; standing still stops it.
+		start = UnitManager.unit[0].transform.position;
+		game.Key(KeyCode.S, true);
+		game.Wait(2f);
+		game.Key(KeyCode.S, false);
+		Assert.Equal(hour + 2, Player.GetHour());
+		game.Wait(3f);
+		Assert.Equal(hour + 2, Player.GetHour());
+		Assert.Equal(start.z, UnitManager.unit[0].transform.position.z, 3);
+
+		game.Key(KeyCode.D, true);
+		game.Wait(0.5f);
+		game.Key(KeyCode.D, false);
+		Assert.NotEqual(0f, UnitManager.unit[0].transform.forward.x);
+
+		// A larger army walks slower.
+		UnitManager.unitdata[0].SetArmy(300);
+		start = UnitManager.unit[0].transform.position;
+		game.Key(KeyCode.W, true);
+		game.Wait(1f);
+		game.Key(KeyCode.W, false);
+		Assert.InRange(Vector3.Distance(start, UnitManager.unit[0].transform.position), 0.9f, 1.1f);
+		game.NoErrors();
+	}
+}
+
+public class MainTalkTests
+{
+	static PlayerManager Player { get { return World.Managers<PlayerManager>(); } }
+
+	// Nicolas (unit 12, the Republic) stands beside his base, Castle Porta (13).
+	static readonly string[] BesideNicolas = World.At(new Vector3(6.5f, 0, 5.5f));
+
+	[Fact]
+	public void TalkGivesInfoGiftAndAccompany()
+	{
+		GameHost game = World.Map(BesideNicolas.Concat(new[] { "i_unitdata0_UnitFaction=3", "i_unitdata0_UnitRank=3", "i_playerdata_ring=1000" }).ToArray());
+		game.Tap("TalkBtn", "Nicolas", "NextBtn");
+		Assert.Equal(new[] { "Information", "Ask to accompany you", "Give a gift", "Finish" }, game.Buttons());
+		game.Tap("Information");
+		Assert.Contains("【Army】50/50", game.ScreenText());
+		game.Tap("NextBtn", "Give a gift", "Yes（1Ring）", "NextBtn");
+		Assert.Contains("Increased friendship", game.ScreenText());
+		Assert.Equal(1, UnitManager.unitdata[12].GetFriendShip());
+		game.Tap("NextBtn", "Ask to accompany you", "Yes（990Ring）");
+		Assert.Equal(9, Player.GetRing());
+		Assert.Equal(AlgoType.Guard, UnitManager.unitdata[12].GetAlgo());
+		Assert.Equal(TargetType.Unit, UnitManager.unitdata[12].GetTargetType());
+		Assert.Equal(0, UnitManager.unitdata[12].GetTargetUnit());
+		game.Tap("NextBtn", "Finish");
+		Assert.Contains("ItemBtn", game.Buttons());
+		game.NoErrors();
+	}
+
+	[Fact]
+	public void KingTakesBackAndGrantsTerritory()
+	{
+		GameHost game = World.Map(BesideNicolas.Concat(new[] { "i_unitdata0_UnitFaction=3", "i_unitdata0_UnitRank=5" }).ToArray());
+		game.Tap("TalkBtn", "Nicolas", "NextBtn", "Recover the territory", "Yes");
+		Assert.Equal(0, BaseManager.basedata[13].GetBaseOwner());
+		game.Tap("NextBtn", "Grant a territory", "Yes");
+		Assert.Equal(3, Player.GetQuest());
+		Assert.Equal(12, Player.GetQuestTarget());
+		game.NoErrors();
+	}
+}
+
+public class MainBaseTests
+{
+	[Fact]
+	public void EnterCapitalOwnBaseOrBeRefused()
+	{
+		GameHost game = World.Map(World.At(new Vector3(0, 0, -0.5f)));
+		game.Tap("BaseBtn", "Enter");
+		game.Wait(2.1f);
+		Assert.Equal("City_Republic", game.Scene);
+		Assert.Equal(12, PlayerPrefs.GetInt("i_playerdata_incity"));
+		Assert.Equal(2, PlayerPrefs.GetInt("i_StartMain"));
+
+		game = World.Map(World.At(new Vector3(6, 0, 5.5f)));
+		game.Tap("BaseBtn", "Information");
+		Assert.Contains("【Lord of the castle】Nicolas", game.ScreenText());
+		game.Tap("NextBtn", "BaseBtn", "Enter");
+		Assert.Contains("Only the lord of Castle Porta can enter", game.ScreenText());
+
+		game = World.Map(World.At(new Vector3(6, 0, 5.5f)).Concat(new[] { "i_basedata13_BaseOwner=0" }).ToArray());
+		game.Tap("BaseBtn", "Enter");
+		game.Wait(2.1f);
+		Assert.Equal("Castle", game.Scene);
+		game.NoErrors();
+	}
+
+	static void Check(string type, string[] friends, string[] enemies)
+	{
+		Assert.Equal("Battle", Application.loadedLevelName);
+		Assert.Equal(type, ((BattleType)PlayerPrefs.GetInt("i_BattleType")).ToString());
+		for (int i = 0; i < 5; i++)
+		{
+			Assert.Equal(friends[i], PlayerPrefs.GetInt("i_BattleFriend" + i).ToString());
+			Assert.Equal(enemies[i], PlayerPrefs.GetInt("i_BattleEnemy" + i).ToString());
+		}
+	}
+
+	static void Through(GameHost game)
+	{
+		game.Through();
+		game.Wait(2.1f);
+	}
+
+	[Fact]
+	public void AttackUnitBaseOrCampStartsTheBattle()
+	{
+		// A foreign unit, with its countryman nearby joining the enemy.
+		GameHost game = World.Map(World.At(new Vector3(6.5f, 0, 5.5f)).Concat(new[] { "i_unitdata13_PosX=600", "i_unitdata13_PosZ=500" }).ToArray());
+		game.Tap("TalkBtn", "Nicolas", "NextBtn", "Attack", "Yes");
+		Through(game);
+		Check("Field", new[] { "0", "-1", "-1", "-1", "-1" }, new[] { "12", "13", "-1", "-1", "-1" });
+
+		// A base of a foreign country, as a knight; its lord defends, the base in enemy slot 1.
+		string[] gallia = World.At(new Vector3(6, 0, 45.5f)).Concat(new[] { "i_unitdata0_UnitFaction=3", "i_unitdata0_UnitRank=3" }).ToArray();
+		game = World.Map(gallia.Concat(new[] { "i_unitdata0_UnitRank=2" }).ToArray());
+		game.Tap("BaseBtn", "Attack", "Yes");
+		Assert.Contains("A mercenary cannot attack a castle", game.ScreenText());
+		game = World.Map(gallia);
+		game.Tap("BaseBtn", "Attack", "Yes");
+		Through(game);
+		Check("AttackSiege", new[] { "0", "-1", "-1", "-1", "-1" }, new[] { "2", "1", "-1", "-1", "-1" });
+		Assert.Equal(3, PlayerPrefs.GetInt("i_RightToRule"));
+
+		// The Bandits' Den: enemy slot 0 is the camp, its type goes with it.
+		game = World.Map(World.At(new Vector3(3, 0, -3.7f)));
+		game.Tap("BaseBtn", "Attack");
+		Through(game);
+		Check("IB", new[] { "0", "-1", "-1", "-1", "-1" }, new[] { "0", "-1", "-1", "-1", "-1" });
+		Assert.Equal(0, PlayerPrefs.GetInt("i_BattleIBID"));
+		game.NoErrors();
+	}
+}
+
+public class MainResultTests
+{
+	static PlayerManager Player { get { return World.Managers<PlayerManager>(); } }
+
+	static string[] Result(int result, params string[] more)
+	{
+		return new[] { "i_result=" + result, "i_point=1000", "i_BattleFriend1=12", "i_BattleFriend2=-1", "i_BattleFriend3=-1", "i_BattleFriend4=-1",
+			"i_RightToRule=3", "i_unitdata0_UnitFaction=3", "i_unitdata0_UnitRank=3", "i_playerdata_fame=100", "i_playerdata_pay=1000" }.Concat(more).ToArray();
+	}
+
+	[Fact]
+	public void FieldResultGivesFameRingsAndFriendship()
+	{
+		GameHost game = World.Map(Result(1));
+		Assert.Contains("You won the battle!", game.ScreenText());
+		game.Through();
+		Assert.Equal(110, Player.GetFame());
+		Assert.InRange(Player.GetRing(), 1000, 1009);
+		Assert.Equal(2, UnitManager.unitdata[12].GetFriendShip());
+		Assert.Equal(0, PlayerPrefs.GetInt("i_result"));
+
+		game = World.Map(Result(2));
+		game.Through();
+		Assert.Equal(105, Player.GetFame());
+		Assert.InRange(Player.GetRing(), 500, 504);
+		game.NoErrors();
+	}
+
+	[Fact]
+	public void SiegeWonOrLostChangesTheWorld()
+	{
+		// Won at Fort Gallia (base 1): the Republic's King holds it with a fresh garrison, and the
+		// conquest is shown before the event ends.
+		GameHost game = World.Map(Result(3, "i_BattleEnemy1=1", "i_playerdata_quest=1", "i_playerdata_questtarget=1", "i_playerdata_questorder=1"));
+		game.NextUntil("conquered Fort Gallia!");
+		game.Through();
+		Assert.Equal(11, BaseManager.basedata[1].GetBaseOwner());
+		Assert.Equal(100, BaseManager.basedata[1].GetArmy());
+		Assert.Equal(1, Player.GetQuestProgress());
+
+		game = World.Map(Result(4, "i_BattleEnemy1=1", "i_playerdata_quest=1", "i_factiondata3_Conquest=1"));
+		game.NextUntil("failed to conquer Fort Gallia");
+		Assert.Equal(-1, Player.GetQuest());
+		Assert.Equal(-1, FactionManager.factiondata[3].GetConquest());
+		Assert.Equal(2, BaseManager.basedata[1].GetBaseOwner());
+		game.NoErrors();
+	}
+
+	[Fact]
+	public void CapitalFallCollapsesCountryAndLastBaseEndsTheGame()
+	{
+		GameHost game = World.Map(Result(3, "i_BattleEnemy1=0"));
+		game.NextUntil("Dardanian Empire has collapsed");
+		Assert.Equal(1, FactionManager.factiondata[1].GetIsDead());
+		Assert.Equal(0, FactionManager.factiondata[3].GetIsDead());
+		Assert.Equal(0, UnitManager.unitdata[2].GetIsAlive());
+		Assert.Equal(11, BaseManager.basedata[3].GetBaseOwner());
+
+		// As ruler (flag 0 at 29), taking the last capital ends the game.
+		string[] owners = Enumerable.Range(1, 23).Select(b => "i_basedata" + b + "_BaseOwner=" + (b < 6 ? 2 : 0)).ToArray();
+		game = World.Map(Result(3, "i_BattleEnemy1=0", "i_unitdata0_UnitRank=5", "i_unitdata11_UnitRank=4", "i_flag0=29", "i_flag20=1", "i_flag8=1").Concat(owners).ToArray());
+		game.NextUntil("You conquered all territories");
+		game.Through();
+		game.Wait(2.1f);
+		Assert.Equal("Ending", game.Scene);
+		Assert.Equal(30, PlayerPrefs.GetInt("i_flag0"));
+		game.NoErrors();
+	}
+}
