@@ -74,8 +74,8 @@ public class GameHost
 		return true;
 	}
 
-	/// <summary>What the GUI drew last frame: each box, label and text field with its text, and each
-	/// button numbered, with its text or style.</summary>
+	/// <summary>What the GUI drew last frame: each texture by name, each box, label and text field
+	/// with its text, and each button numbered, with its text or style.</summary>
 	public List<string> Screen()
 	{
 		List<string> lines = new List<string>();
@@ -83,7 +83,7 @@ public class GameHost
 		foreach (GUIRecord r in GUI.Drawn)
 		{
 			if (r.Kind == "button") lines.Add("[" + ++n + "] " + (r.Text.Length == 0 ? "(" + r.Label + ")" : r.Text.Replace("\n", " / ")));
-			else if (r.Kind != "texture" && r.Text.Trim().Length > 0) lines.Add(r.Kind + ": " + r.Text.Replace("\n", " / "));
+			else if (r.Text.Trim().Length > 0) lines.Add(r.Kind + ": " + r.Text.Replace("\n", " / "));
 		}
 		return lines;
 	}

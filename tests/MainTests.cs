@@ -228,3 +228,152 @@ public class MainResultTests
 		game.NoErrors();
 	}
 }
+
+public class MainMenuTests
+{
+	static PlayerManager Player { get { return World.Managers<PlayerManager>(); } }
+
+	[Fact]
+	public void StatusAndMapShowTheWorld()
+	{
+		GameHost game = World.Map("i_basedata13_BaseOwner=0", "i_playerdata_quest=0", "i_playerdata_questtarget=6", "i_playerdata_questorder=5");
+		game.Tap("ItemBtn");
+		Assert.Contains("【Quest】Defeat some Bandits（0/5）", game.ScreenText());
+		game.Tap("NextBtn", "MapBtn");
+		string map = game.ScreenText();
+		Assert.Contains("label: ⌂Castle Porta", map);
+		Assert.Contains("label: the Holy City of Mild", map);
+		Assert.Contains("label: ▲You", map);
+		game.Tap("NextBtn");
+		Assert.DoesNotContain("▲You", game.ScreenText());
+		game.NoErrors();
+	}
+
+	[Fact]
+	public void SaveThenContinueBringsTheWorldBack()
+	{
+		GameHost game = World.Map("i_basedata13_BaseOwner=0", "i_playerdata_ring=321");
+		game.Tap("SetBtn", "Save", "Yes");
+		game.Wait(1.1f);
+		Assert.Contains("Save complete", game.ScreenText());
+		Assert.Equal(1, PlayerPrefs.GetInt("Saved"));
+		game.Through();
+		Player.AddRing(100);
+		BaseManager.basedata[13].SetBaseOwner(12);
+		game.Tap("SetBtn", "Back to title", "Yes");
+		game.Wait(2.1f);
+		Assert.Equal("Title", game.Scene);
+		game.Tap("continue");
+		game.Wait(1.5f);
+		Assert.Equal("Main", game.Scene);
+		Assert.Equal(321, Player.GetRing());
+		Assert.Equal(0, BaseManager.basedata[13].GetBaseOwner());
+		game.NoErrors();
+	}
+
+	[Fact]
+	public void EndGameOnAndroidQuits()
+	{
+		Assert.DoesNotContain("End game", SettingsOn(false).Buttons());
+		GameHost game = SettingsOn(true);
+		game.Tap("End game", "Yes");
+		game.Wait(2.1f);
+		Assert.True(game.Ended);
+	}
+
+	static GameHost SettingsOn(bool android)
+	{
+		GameHost game = World.MapOn(android);
+		game.Tap("SetBtn");
+		return game;
+	}
+}
+
+public class MainIncomeTests
+{
+	static PlayerManager Player { get { return World.Managers<PlayerManager>(); } }
+
+	[Fact]
+	public void DailyPayRaiseAndQuestReward()
+	{
+		// A knight at hour 23: one more hour walked brings the new day and its pay.
+		GameHost game = World.Map("i_unitdata0_UnitRank=3", "i_unitdata0_Army=10", "i_playerdata_hour=23", "i_playerdata_pay=50", "i_playerdata_fame=50", "i_playerdata_ring=5");
+		game.Key(KeyCode.S, true);
+		game.Wait(2.1f);
+		game.Key(KeyCode.S, false);
+		Assert.Equal(45, Player.GetRing());
+		Assert.Contains("Your salary：50Ring", game.ScreenText());
+
+		// A mercenary short of rings loses soldiers, never below 2.
+		game = World.Map("i_unitdata0_Army=10", "i_playerdata_hour=23", "i_playerdata_ring=4");
+		game.Key(KeyCode.S, true);
+		game.Wait(2.1f);
+		game.Key(KeyCode.S, false);
+		Assert.Equal(4, UnitManager.unitdata[0].GetArmy());
+		Assert.Equal(0, Player.GetRing());
+
+		game = World.Map("i_unitdata0_UnitRank=3", "i_playerdata_pay=50", "i_playerdata_fame=120");
+		game.Through();
+		Assert.Equal(120, Player.GetPay());
+
+		game = World.Map("i_playerdata_quest=0", "i_playerdata_questtarget=6", "i_playerdata_questorder=5", "i_playerdata_questprogress=5", "i_playerdata_questreward=100");
+		Assert.Contains("Quest completed", game.ScreenText());
+		game.Through();
+		Assert.Equal(100, Player.GetRing());
+		Assert.Equal(-1, Player.GetQuest());
+		game.NoErrors();
+	}
+}
+
+public class MainStoryTests
+{
+	[Fact]
+	public void StoryStepsAlongFlagZero()
+	{
+		// The first arrival of a new game: quest, army 7, and on to the Bandits' Den.
+		GameHost game = Play.Start("Main", false, "i_playerdata_font=2", "language=1");
+		game.NextUntil("Let's head towards the 【Bandits' Den】!");
+		game.Through();
+		Assert.Equal(7, PlayerPrefs.GetInt("i_flag0"));
+		Assert.Equal(7, UnitManager.unitdata[0].GetArmy());
+		Assert.Equal(0, World.Managers<PlayerManager>().GetQuest());
+
+		// Each step waits on flag 0 and moves it on.
+		int[,] steps = { { 9, 10 }, { 11, 12 }, { 13, 14 }, { 17, 18 }, { 19, 20 } };
+		for (int i = 0; i < steps.GetLength(0); i++)
+		{
+			game = World.Map("i_flag0=" + steps[i, 0]);
+			game.Through();
+			Assert.Equal(steps[i, 1], PlayerPrefs.GetInt("i_flag0"));
+		}
+		Assert.Equal(RelationType.War, FactionManager.factiondata[1].GetRelation(FactionType.Holy));
+
+		// Near the den at flag 0 = 7, Medea points at it.
+		game = World.Map(World.At(new Vector3(3, 0, -1.5f)).Concat(new[] { "i_flag0=7" }).ToArray());
+		game.Through();
+		Assert.Equal(8, PlayerPrefs.GetInt("i_flag0"));
+
+		// The new ruler: the country's bases become the player's, its King a lord.
+		game = World.Map("i_flag0=28", "i_unitdata0_UnitFaction=3", "i_unitdata0_UnitRank=4");
+		game.Through();
+		Assert.Equal(29, PlayerPrefs.GetInt("i_flag0"));
+		Assert.Equal(RankType.King, UnitManager.unitdata[0].GetUnitRank());
+		Assert.Equal(RankType.Lord, UnitManager.unitdata[11].GetUnitRank());
+		Assert.Equal(0, BaseManager.basedata[12].GetBaseOwner());
+		Assert.Equal(0, BaseManager.basedata[17].GetBaseOwner());
+
+		foreach (string[] hint in new[] { new[] { "i_flag0=24", "i_flag8=0" }, new[] { "i_flag0=29", "i_flag8=1", "i_flag20=0" } })
+		{
+			game = World.Map(hint);
+			game.Through();
+			Assert.Equal(1, PlayerPrefs.GetInt(hint[0] == "i_flag0=24" ? "i_flag8" : "i_flag20"));
+		}
+
+		// A unit within reach for the first time: the Talk button hint.
+		game = World.Map(World.At(new Vector3(6.5f, 0, 5.5f)).Concat(new[] { "i_flag15=0" }).ToArray());
+		Assert.Contains("There is another band nearby!", game.ScreenText());
+		game.Through();
+		Assert.Equal(1, PlayerPrefs.GetInt("i_flag15"));
+		game.NoErrors();
+	}
+}

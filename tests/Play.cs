@@ -57,7 +57,12 @@ public static class World
 {
 	public static GameHost Map(params string[] prefs)
 	{
-		GameHost game = Play.Start("Main", false, "i_playerdata_font=2", "language=1");
+		return MapOn(false, prefs);
+	}
+
+	public static GameHost MapOn(bool android, params string[] prefs)
+	{
+		GameHost game = Play.Start("Main", android, "i_playerdata_font=2", "language=1");
 		Managers<DataManager>().InstanceMainData();
 		PlayerPrefs.SetInt("i_flag0", 14);
 		foreach (int f in new[] { 13, 14, 15, 16 }) PlayerPrefs.SetInt("i_flag" + f, 1);
