@@ -23,7 +23,7 @@ public static partial class Scenes
 		managers.AddComponent<FactionManager>();
 		BaseManager bases = managers.AddComponent<BaseManager>();
 		UnitManager units = managers.AddComponent<UnitManager>();
-		managers.AddComponent<BattleManager>();
+		BattleManager battles = managers.AddComponent<BattleManager>();
 		managers.AddComponent<DataManager>();
 		GUIManager gui = managers.AddComponent<GUIManager>();
 		managers.AddComponent<EventManager>();
@@ -47,6 +47,11 @@ public static partial class Scenes
 		unit.AddComponent<UnitData>();
 		unit.active = false;
 		units.UnitPrefab = unit;
+
+		GameObject battle = new GameObject("Battle");
+		battle.AddComponent<BattleData>();
+		battle.active = false;
+		battles.BattlePrefab = battle;
 
 		GameObject player = new GameObject("Player");
 		player.tag = "Player";

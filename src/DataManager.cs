@@ -11,11 +11,13 @@ public class DataManager : MonoBehaviour
 {
 	private PlayerManager player;
 	private FlagManager flag;
+	private BattleManager battlemanager;
 	
 	public void Start()
 	{
 		player = (PlayerManager)GameObject.Find("Managers").GetComponent(typeof(PlayerManager));
 		flag = (FlagManager)GameObject.Find("Managers").GetComponent(typeof(FlagManager));
+		battlemanager = (BattleManager)GameObject.Find("Managers").GetComponent(typeof(BattleManager));
 		
 		if(0 == PlayerPrefs.GetInt("i_StartMain"))
 			WriteWorld("i_");
@@ -42,7 +44,7 @@ public class DataManager : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// The world under one prefix: every unit, base, IB and country. The running world also
+	/// The world under one prefix: every unit, base, IB, country and battle. The running world also
 	/// serves the other scenes, which read the names and owners from it.
 	/// </summary>
 	void WriteWorld(string p)
@@ -94,6 +96,26 @@ public class DataManager : MonoBehaviour
 			for(int j = 0; j < FactionManager.faction.Length; j++)
 				PlayerPrefs.SetInt(k + "Relation" + j, (int)f.GetRelation((FactionType)j));
 		}
+		
+		for(int i = 0; i < BattleManager.battle.Length; i++)
+		{
+			string k = p + "battledata" + i + "_";
+			PlayerPrefs.SetInt(k + "IsAlive", null != BattleManager.battle[i] ? 1 : 0);
+			if(null == BattleManager.battle[i]) continue;
+			BattleData b = BattleManager.battledata[i];
+			PlayerPrefs.SetInt(k + "IsSiege", b.GetIsSiege() ? 1 : 0);
+			PlayerPrefs.SetInt(k + "BaseID", b.GetBaseID());
+			PlayerPrefs.SetInt(k + "Attacker", b.GetAttackerFactionID());
+			PlayerPrefs.SetInt(k + "Defender", b.GetDefenderFactionID());
+			for(int j = 0; j < 5; j++)
+			{
+				PlayerPrefs.SetInt(k + "Attacker" + j, b.Attacker[j]);
+				PlayerPrefs.SetInt(k + "Defender" + j, b.Defender[j]);
+			}
+			Vector3 pos = BattleManager.battle[i].transform.position;
+			PlayerPrefs.SetInt(k + "PosX", (int)(pos.x*100));
+			PlayerPrefs.SetInt(k + "PosZ", (int)(pos.z*100));
+		}
 	}
 	
 	void ReadWorld(string p)
@@ -142,6 +164,20 @@ public class DataManager : MonoBehaviour
 			f.SetIsDead(PlayerPrefs.GetInt(k + "IsDead"));
 			for(int j = 0; j < FactionManager.faction.Length; j++)
 				f.SetRelation((FactionType)j, (RelationType)PlayerPrefs.GetInt(k + "Relation" + j));
+		}
+		
+		for(int i = 0; i < BattleManager.battle.Length; i++)
+		{
+			string k = p + "battledata" + i + "_";
+			if(1 != PlayerPrefs.GetInt(k + "IsAlive")) continue;
+			int id = battlemanager.CreateBattle(1 == PlayerPrefs.GetInt(k + "IsSiege"), PlayerPrefs.GetInt(k + "BaseID"),
+				PlayerPrefs.GetInt(k + "Attacker"), PlayerPrefs.GetInt(k + "Defender"),
+				new Vector3(PlayerPrefs.GetInt(k + "PosX")/100f, 0, PlayerPrefs.GetInt(k + "PosZ")/100f));
+			for(int j = 0; j < 5; j++)
+			{
+				BattleManager.battledata[id].Attacker[j] = PlayerPrefs.GetInt(k + "Attacker" + j);
+				BattleManager.battledata[id].Defender[j] = PlayerPrefs.GetInt(k + "Defender" + j);
+			}
 		}
 	}
 }

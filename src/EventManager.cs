@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 /// <summary>
 /// Runs the world map's events (EventScript), as CityManager runs the city's: the GUI's taps
@@ -20,6 +21,9 @@ public class EventManager : MonoBehaviour
 	
 	// The game day whose pay was last settled
 	private int payday;
+	
+	// News of the world waiting to be shown: event id and its parameters 1-3
+	private Queue<int[]> news = new Queue<int[]>();
 	
 	public void Start()
 	{
@@ -82,6 +86,19 @@ public class EventManager : MonoBehaviour
 	public int GetID(int id)
 	{
 		return ID[id];
+	}
+	
+	/// <summary>
+	/// News of the world (events 30-38), started in turn when no event runs.
+	/// </summary>
+	public void AddNews(int id, int id1, int id2, int id3)
+	{
+		news.Enqueue(new int[] { id, id1, id2, id3 });
+	}
+	
+	public bool HasNews()
+	{
+		return 0 < news.Count;
 	}
 	
 	// Flags
@@ -197,8 +214,8 @@ public class EventManager : MonoBehaviour
 	
 	/// <summary>
 	/// Checked every frame while no event is running; the first match starts its event. A battle
-	/// result comes first, then the story along flag 0, the hints, and the day's pay, a raise and a
-	/// finished quest.
+	/// result comes first, then the story along flag 0, the hints, the news of the world, and the
+	/// day's pay, a raise and a finished quest.
 	/// </summary>
 	public void Update()
 	{
@@ -219,6 +236,18 @@ public class EventManager : MonoBehaviour
 		else if(GetFlag(14) != 1 && -1 != FindBattleInReach(false)) StartEvent(7);
 		else if(GetFlag(16) != 1 && -1 != FindBattleInReach(true)) StartEvent(8);
 		else if(GetFlag(15) != 1 && -1 != FindUnitInReach()) StartEvent(9);
+		else if(GetFlag(4) != 1 && 1 == player.GetQuest()) StartEvent(17);
+		else if(GetFlag(5) != 1 && 2 == player.GetQuest()) StartEvent(18);
+		else if(1 == GetFlag(4) && GetFlag(6) != 1) StartEvent(19);
+		else if(1 == GetFlag(5) && GetFlag(7) != 1) StartEvent(20);
+		else if(0 < news.Count)
+		{
+			int[] next = news.Dequeue();
+			SetID(1, next[1]);
+			SetID(2, next[2]);
+			SetID(3, next[3]);
+			StartEvent(next[0]);
+		}
 		else if(payday < GetGameDay())
 		{
 			payday = GetGameDay();
