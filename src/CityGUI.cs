@@ -45,7 +45,7 @@ public class CityGUI : MonoBehaviour
 	
 	private GUIStyle InfoStyle;
 	private Rect InfoRect;
-	private string InfoStr;
+	private string InfoStr = string.Empty;
 
 	private GUIStyle LogStyle;
 	private Rect Logrect;

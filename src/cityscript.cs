@@ -4,12 +4,55 @@ using System.Collections.Generic;
 
 [System.Serializable]
 public partial class CityScript : MonoBehaviour {
+	
+	private int Current;
+	
+	private CityManager @event;
+	private CityGUI gui;
+	private PlayerManager player;
+	private UnitDefs unitdefs;
+	
+	// This city's country
+	private int fid;
+	
+	// Values an event keeps between its steps (prices, quest terms, the outfit chosen)
+	private int Target1;
+	private int Target2;
+	private int Target3;
+	private int Target4;
+	
+	// Chatter lines: the one shown next and how many there are
+	private int nowtalk;
+	private int talklength;
+	
+	// Inspector: the points the events turn the camera to, and the base the Opening hands the
+	// player to
+	public Transform[] trans;
+	public int BaseTarget;
+	
+	public void Start () {
+		@event = (CityManager)GameObject.Find("Managers").GetComponent(typeof(CityManager));
+		gui = (CityGUI)GameObject.Find("Managers").GetComponent(typeof(CityGUI));
+		player = (PlayerManager)GameObject.Find("Managers").GetComponent(typeof(PlayerManager));
+		unitdefs = (UnitDefs)GameObject.Find("Managers").GetComponent(typeof(UnitDefs));
+		fid = @event.GetCityFaction();
+	}
+	
+	/// <summary>
+	/// Always starts at progress 0 with selection 0; later steps arrive through Run calls made by
+	/// CityManager.RunEvent.
+	/// </summary>
+	public void StartEvent ( int id ) {
+		Current = id;
+		StartCoroutine_Auto(Run( 0, 0 ) );
+	}
+	
 	/// <summary>
 	/// Runs one step of the town event selected by Current. progress is the step within that event
 	/// and selection is the index of the option the player last picked. A step that shows a choice
 	/// is normally followed by a step numbered one higher that reads selection.
 	/// </summary>
-	public override IEnumerator Run (int progress, int selection) {
+	public IEnumerator Run (int progress, int selection) {
 		// Contract count and price for the mercenary special-attack shops. Each purchase step sets
 		// both values before they are used.
 		int ultnum=0;
@@ -2466,7 +2509,7 @@ public partial class CityScript : MonoBehaviour {
 						                  "５",
 						                  "１０",
 						                  "Finish");
-						gui.ShowTalkWithName(0, "Military Officer", "How many do you wish to recruit?\n（Current army:"+PlayerPrefs.GetInt("i_unitdata"+0+"_Army")+"）（雇用可能人数："+PlayerPrefs.GetInt("i_basedata"+player.GetInCity()+"_Army")+"）");
+						gui.ShowTalkWithName(0, "Military Officer", "How many do you wish to recruit?\n（Current army:"+PlayerPrefs.GetInt("i_unitdata"+0+"_Army")+"）（Available:"+PlayerPrefs.GetInt("i_basedata"+player.GetInCity()+"_Army")+"）");
 					}
 				}
 			} else if (101 == progress) {
