@@ -14,6 +14,13 @@ public static partial class Scenes
 		Engine.Builders.Clear();
 		Engine.Builders["Title"] = Title;
 		Engine.Builders["Main"] = WorldMap;
+		Engine.Builders["Opening"] = Opening;
+		Engine.Builders["City_Empire"] = CityEmpire;
+		Engine.Builders["City_Kingdom"] = CityKingdom;
+		Engine.Builders["City_Republic"] = CityRepublic;
+		Engine.Builders["City_Holy"] = CityHoly;
+		Engine.Builders["Castle"] = Castle;
+		Engine.Builders["Ending"] = Ending;
 	}
 
 	/// <summary>Missing art: a blank placeholder with a name.</summary>
