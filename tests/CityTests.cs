@@ -63,6 +63,7 @@ public class CityTests
 		Assert.Equal("Main", game.Scene);
 		Assert.Equal(123, Pref("i_playerdata_ring"));
 		Assert.Equal(12, Pref("i_playerdata_incity"));
+		game.NoErrors();
 	}
 
 	[Fact]
@@ -155,6 +156,7 @@ public class CityTests
 		game.Wait(2.1f);
 		Assert.Equal("Main", game.Scene);
 		Assert.Equal(28, Pref("i_flag0"));
+		game.NoErrors();
 	}
 
 	[Fact]
