@@ -810,6 +810,8 @@ public class PlayerBattleManager : MonoBehaviour {
 			enemysum --;
 			enemynum --;
 			deadenemy ++;
+			if(0 == player.GetQuest() && enemy[soldierdata[id].GetGroupID()].GetFactionID() == player.GetQuestTarget())
+				player.AddQuestProgress(1);
 			if(-1 == soldierdata[id].GetMaster()){
 				ChangeGroupAlgo(soldierdata[id].GetGroupID(),BattleAlgoType.Attack,false);
 				eknightsum --;
