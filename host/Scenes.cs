@@ -14,6 +14,7 @@ public static partial class Scenes
 		Engine.Builders.Clear();
 		Engine.Builders["Title"] = Title;
 		Engine.Builders["Main"] = WorldMap;
+		Engine.Builders["Battle"] = Battle;
 	}
 
 	/// <summary>Missing art: a blank placeholder with a name.</summary>
