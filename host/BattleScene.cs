@@ -150,10 +150,10 @@ public static partial class Scenes
 		gui.ChangePrefab = Template("Change");
 		// The special attacks, from the code's own pieces; ArrowShot, Canon and HealWind (shots
 		// aimed ahead, healing) have none and stay blank.
-		gui.ArrowRain = Fire("ArrowRain", Ammo("Arrow", 120, 1, 1, 0.5f), 0.2f, 4, 5);
+		gui.ArrowRain = Fire("ArrowRain", Ammo("Arrow", 120, 1, 1, 0.5f), 0.1f, 3, 5);
 		gui.ArrowShot = Template("ArrowShot");
 		gui.ChargeShot = Ammo("Phalanx", 150, 20, 0.5f, 2);
-		gui.Mine = Fire("Mine", Ammo("Barrel", 200, 1, 1, 30), 0.25f, 3, 2);
+		gui.Mine = Fire("Mine", Ammo("Barrel", 200, 1.5f, 1, 30), 0.25f, 3, 2);
 		gui.Canon = Template("Canon");
 		gui.HealWind = Template("HealWind");
 		gui.Guard = Fire("Guard", Ammo("FireWall", 100, 1, 0.5f, 1), 0.1f, 2, 10);
