@@ -21,6 +21,7 @@ public static partial class Scenes
 		Engine.Builders["City_Holy"] = CityHoly;
 		Engine.Builders["Castle"] = Castle;
 		Engine.Builders["Ending"] = Ending;
+		Engine.Builders["Battle"] = Battle;
 	}
 
 	/// <summary>Missing art: a blank placeholder with a name.</summary>
