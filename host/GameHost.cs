@@ -74,17 +74,24 @@ public class GameHost
 		return true;
 	}
 
-	/// <summary>What the GUI drew last frame: each texture by name, each box, label and text field
-	/// with its text, and each button numbered, with its text or style.</summary>
+	/// <summary>What the GUI drew last frame: each texture by name (one drawn many times, such as
+	/// the battle's map marks, once at the end with its count), each box, label and text field with
+	/// its text, and each button numbered, with its text or style.</summary>
 	public List<string> Screen()
 	{
 		List<string> lines = new List<string>();
+		Dictionary<string, int> textures = new Dictionary<string, int>();
+		foreach (GUIRecord r in GUI.Drawn)
+			if (r.Kind == "texture") textures[r.Text] = textures.TryGetValue(r.Text, out int c) ? c + 1 : 1;
 		int n = 0;
 		foreach (GUIRecord r in GUI.Drawn)
 		{
 			if (r.Kind == "button") lines.Add("[" + ++n + "] " + (r.Text.Length == 0 ? "(" + r.Label + ")" : r.Text.Replace("\n", " / ")));
+			else if (r.Kind == "texture" && textures[r.Text] > 3) continue;
 			else if (r.Text.Trim().Length > 0) lines.Add(r.Kind + ": " + r.Text.Replace("\n", " / "));
 		}
+		foreach (KeyValuePair<string, int> t in textures)
+			if (t.Value > 3) lines.Add("texture: " + t.Key + " ×" + t.Value);
 		return lines;
 	}
 

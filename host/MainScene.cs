@@ -59,6 +59,7 @@ public static partial class Scenes
 		player.AddComponent<Animation>();
 		player.AddComponent<UnitData>();
 		PlayerControll control = player.AddComponent<PlayerControll>();
+		control.rotationSpeed = 90;
 		control.moveJoystick = new GameObject("LeftJoystick").AddComponent<Joystick>();
 		control.rotateJoystick = new GameObject("RightJoystick").AddComponent<Joystick>();
 

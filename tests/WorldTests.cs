@@ -170,6 +170,17 @@ public class WorldNewsTests
 	}
 
 	[Fact]
+	public void RulersOrderFromTheCityIsAnswered()
+	{
+		GameHost game = Worlds.Map(Worlds.GreatWar(), new[] { "i_unitdata0_UnitFaction=3", "i_unitdata0_UnitRank=5", "i_unitdata11_UnitRank=4", "i_flag0=29", "i_flag20=1", "i_flag8=1", "i_factiondata3_Conquest=99" });
+		Assert.Contains("Republic of Elysion is starting their expedition", game.ScreenText());
+		game.Through();
+		Assert.Equal(1, World.Managers<PlayerManager>().GetQuest());
+		Assert.NotEqual(99, FactionManager.factiondata[3].GetConquest());
+		game.NoErrors();
+	}
+
+	[Fact]
 	public void CountriesDeclareWarAndMakePeace()
 	{
 		GameHost game = World.Map("i_flag0=20");
