@@ -12,7 +12,7 @@ public static class Play
 	/// <summary>prefs: "key=value" pairs stored before the start (ints, or strings in quotes).</summary>
 	public static GameHost Start(string scene, bool android = false, params string[] prefs)
 	{
-		string file = Path.GetTempFileName();
+		string file = Path.Combine(Path.GetTempPath(), "game-tests-prefs.txt");
 		List<string> lines = new List<string>();
 		foreach (string p in prefs)
 		{
