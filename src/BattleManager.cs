@@ -23,7 +23,6 @@ public class BattleManager : MonoBehaviour
 	private int[] Friend = new int[5];
 	private int[] Enemy = new int[5];
 	private int IBID = -1;
-	private BattleType Type;
 	
 	private DataManager datamanager;
 	private GUIManager gui;
