@@ -107,6 +107,25 @@ public class WorldTests
 	}
 
 	[Fact]
+	public void AccompanyingUnitFollowsUntilTheHourComesRound()
+	{
+		// Nicolas (12) has been asked along at hour 12, until hour 14.
+		GameHost game = World.Map(World.At(new Vector3(6.5f, 0, 5.5f)).Concat(new[] { "i_unitdata12_Algo=4", "i_unitdata12_TargetType=2", "i_unitdata12_TargetUnit=0", "i_unitdata12_TargetBase=14" }).ToArray());
+		game.Key(KeyCode.W, true);
+		game.Wait(1.5f);
+		game.Key(KeyCode.W, false);
+		Assert.InRange(Vector3.Distance(UnitManager.unit[0].transform.position, UnitManager.unit[12].transform.position), 0.4f, 1.6f);
+		Assert.True(UnitManager.unit[12].transform.position.z > 8);
+		game.Key(KeyCode.S, true);
+		game.Wait(3f);
+		Assert.Equal(AlgoType.Stay, UnitManager.unitdata[12].GetAlgo());
+		game.Wait(3f);
+		Assert.Equal(6.5f, UnitManager.unit[12].transform.position.x, 1);
+		Assert.Equal(6f, UnitManager.unit[12].transform.position.z, 1);
+		game.NoErrors();
+	}
+
+	[Fact]
 	public void CapitalFallsToAnArmy()
 	{
 		GameHost game = Worlds.Map(Worlds.War(1, 3), new[] { "i_factiondata1_Conquest=12" }, Worlds.Unit(1, 0, 0.7f, 600));
