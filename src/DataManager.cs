@@ -96,6 +96,10 @@ public class DataManager : MonoBehaviour
 			for(int j = 0; j < FactionManager.faction.Length; j++)
 				PlayerPrefs.SetInt(k + "Relation" + j, (int)f.GetRelation((FactionType)j));
 		}
+		// The rows of FactionDefs past the countries (the quests' foes) are names only.
+		FactionDefs defs = (FactionDefs)GameObject.Find("Managers").GetComponent(typeof(FactionDefs));
+		for(int i = FactionManager.faction.Length; i < defs.GetMaxFaction(); i++)
+			PlayerPrefs.SetString(p + "factiondata" + i + "_FactionName", 0 == player.GetLanguage() ? defs.GetFactionName(i) : defs.GetEngFactionName(i));
 		
 		for(int i = 0; i < BattleManager.battle.Length; i++)
 		{

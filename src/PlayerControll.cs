@@ -75,8 +75,9 @@ public class PlayerControll : MonoBehaviour {
 			transform.position = pos;
 		}
 		
-		// All movement, rotation and gravity stop while a GUI event is running.
+		// All movement, rotation and gravity stop while a GUI event is running, and the clock with them.
 		if (((gui.isEvent) == true)) {
+			isMoving = false;
 			return ;
 		}
 		

@@ -43,6 +43,16 @@ public class MainTests
 		game.Key(KeyCode.W, false);
 		Assert.InRange(Vector3.Distance(start, UnitManager.unit[0].transform.position), 0.9f, 1.1f);
 		game.NoErrors();
+
+		// An event that opens on the way stops the clock while it is shown, W still held.
+		game = World.Map(World.At(new Vector3(6.5f, 0, 2f)).Concat(new[] { "i_flag15=0" }).ToArray());
+		game.Key(KeyCode.W, true);
+		for (int i = 0; i < 60 && !game.ScreenText().Contains("There is another band nearby!"); i++) game.Wait(0.1f);
+		hour = Player.GetHour();
+		game.Wait(4f);
+		game.Key(KeyCode.W, false);
+		Assert.Contains("There is another band nearby!", game.ScreenText());
+		Assert.Equal(hour, Player.GetHour());
 	}
 }
 
@@ -236,9 +246,9 @@ public class MainMenuTests
 	[Fact]
 	public void StatusAndMapShowTheWorld()
 	{
-		GameHost game = World.Map("i_basedata13_BaseOwner=0", "i_playerdata_quest=0", "i_playerdata_questtarget=6", "i_playerdata_questorder=5");
+		GameHost game = World.Map("i_basedata13_BaseOwner=0", "i_playerdata_quest=0", "i_playerdata_questtarget=8", "i_playerdata_questorder=5");
 		game.Tap("ItemBtn");
-		Assert.Contains("【Quest】Defeat some Bandits（0/5）", game.ScreenText());
+		Assert.Contains("【Quest】Defeat some Deserters（0/5）", game.ScreenText());
 		game.Tap("NextBtn", "MapBtn");
 		string map = game.ScreenText();
 		Assert.Contains("label: ⌂Castle Porta", map);
