@@ -135,7 +135,7 @@ public static partial class Scenes
 	/// <summary>The ship: the merchant (event 20, target 2), Medea (event 20, target 1) and a sailor.
 	/// The camera's CityMovie advances event 18's narration. trans: 0 the sea, 1 Medea, 2 the sailor,
 	/// 3 the merchant, 4 the camera's place above the deck during the narration. The next city is
-	/// Skuld (base 12).</summary>
+	/// Skuld (base 12). Depart is off until the story turns it on.</summary>
 	static void Opening()
 	{
 		CityScript script = City(20).GetComponent<CityScript>();
@@ -145,6 +145,7 @@ public static partial class Scenes
 		Chatter(sailor, "船乗り", "Sailor", new[] { "スクルドまではもうすぐだ", "あの商人と娘が気になるなら\n話をしてみたらどうだ？" },
 			new[] { "We'll reach Skuld soon", "If the merchant and the girl concern you\ntry talking to them" });
 		script.BaseTarget = 12;
+		script.GetComponent<CityGUI>().TutorealMode = true;
 		script.trans = new[] { Marker("Sea", new Vector3(0, 2, 60)).transform, Marker("MedeaView", Street(2)).transform,
 			sailor.transform, merchant.transform, Marker("DeckView", new Vector3(0, 10, -20)).transform };
 		Camera.main.gameObject.AddComponent<CityMovie>().Times = new float[] { 3, 7, 11, 15, 19, 20 };

@@ -82,7 +82,8 @@ public class BattleManager : MonoBehaviour
 	
 	/// <summary>
 	/// A unit of an expedition at the castle it marches on: a King lays siege to it, bringing the
-	/// defenders near the castle to it; the others join a siege of their country already there.
+	/// defenders near the castle to it, or ends the expedition when its owner is not at war with
+	/// his country; the others join a siege already there, of their country or against it.
 	/// </summary>
 	public void Siege(int unitid, int baseid, bool king)
 	{
@@ -92,12 +93,19 @@ public class BattleManager : MonoBehaviour
 		{
 			if(faction == battledata[id].GetAttackerFactionID())
 				AddUnit(id, true, unitid);
+			else if(faction == battledata[id].GetDefenderFactionID())
+				AddUnit(id, false, unitid);
 			return;
 		}
 		if(false == king)
 			return;
 		
 		int defender = (int)UnitManager.unitdata[BaseManager.basedata[baseid].GetBaseOwner()].GetUnitFaction();
+		if(!AtWar(faction, defender))
+		{
+			FactionManager.factiondata[faction].SetConquest(-1);
+			return;
+		}
 		id = CreateBattle(true, baseid, faction, defender, BaseManager.@base[baseid].transform.position);
 		if(-1 == id)
 			return;

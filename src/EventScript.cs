@@ -2319,7 +2319,7 @@ public class EventScript : MonoBehaviour
 				if ( 0 == player.GetLanguage() )
 					gui.ShowText( FactionManager.factiondata[ ID1 ].GetFactionName() + "が" + FactionManager.factiondata[ ID2 ].GetFactionName() + "に宣戦布告しました！" );
 				else
-					gui.ShowText( FactionManager.factiondata[ ID1 ].GetFactionName() + "が" + FactionManager.factiondata[ ID2 ].GetFactionName() + "に宣戦布告しました！" );
+					gui.ShowText( FactionManager.factiondata[ ID1 ].GetFactionName() + " declared war on\n" + FactionManager.factiondata[ ID2 ].GetFactionName() + "!" );
 
 				@event.SetProgress( 1000 );
 			}
@@ -2345,7 +2345,7 @@ public class EventScript : MonoBehaviour
 				if ( 0 == player.GetLanguage() )
 					gui.ShowText( FactionManager.factiondata[ ID1 ].GetFactionName() + "が" + FactionManager.factiondata[ ID2 ].GetFactionName() + "と和平を結びました！" );
 				else
-					gui.ShowText( FactionManager.factiondata[ ID1 ].GetFactionName() + "が" + FactionManager.factiondata[ ID2 ].GetFactionName() + "と和平を結びました！" );
+					gui.ShowText( FactionManager.factiondata[ ID1 ].GetFactionName() + " made peace with\n" + FactionManager.factiondata[ ID2 ].GetFactionName() + "!" );
 			
 				Target1 = 0;
 				
@@ -2393,7 +2393,7 @@ public class EventScript : MonoBehaviour
 				if ( 0 == player.GetLanguage() )
 					gui.ShowText( "和平が結ばれたことで、\n両国の戦闘行為は終結しました！" );
 				else
-					gui.ShowText( "和平が結ばれたことで、\n両国の戦闘行為は終結しました！" );
+					gui.ShowText( "With peace made, the fighting\nbetween the two countries is over!" );
 					
 				@event.SetProgress( 1000 );
 			}

@@ -125,7 +125,11 @@ public class UnitManager : MonoBehaviour
 		else if(AlgoType.Defending == algo)
 		{
 			if(IsBase(f.GetDefend()))
-				MoveTo(i, BaseManager.@base[f.GetDefend()].transform.position, 1.5f);
+			{
+				// At the base, it joins a siege of it already under way.
+				if(MoveTo(i, BaseManager.@base[f.GetDefend()].transform.position, 1.5f))
+					battlemanager.Siege(i, f.GetDefend(), false);
+			}
 			else
 				u.SetAlgo(AlgoType.Stay);
 		}

@@ -270,6 +270,7 @@ public class CityTests
 		game.Tap("A slave");
 		Skip(game);
 		Assert.Equal(new[] { 1, 2 }, new[] { Pref("i_flag0"), Pref("i_unitdata0_UnitRank") });
+		Assert.Contains("ExitOffBtn", game.Buttons());
 		Walk(game, 1);
 		Skip(game);
 		TalkTo(game, 0.05f, "NextBtn", "What do you want");

@@ -104,6 +104,24 @@ public class WorldTests
 		Assert.Equal(AlgoType.Recover, UnitManager.unitdata[13].GetAlgo());
 		Assert.Equal(AlgoType.Expedition, UnitManager.unitdata[1].GetAlgo());
 		game.NoErrors();
+
+		// Bernard, come from afar to defend Porta, joins the siege begun before he arrived.
+		game = Worlds.Map(Worlds.OnPorta, new[] { "i_factiondata3_Defend=13" }, Worlds.Unit(1, 6, 9, 200), Worlds.Unit(13, 6, -4, 50));
+		game.Key(KeyCode.S, true);
+		game.Wait(1.5f);
+		siege = World.Managers<BattleManager>().FindBattleByBase(13);
+		Assert.DoesNotContain(13, BattleManager.battledata[siege].Defender);
+		game.Wait(2f);
+		Assert.Contains(13, BattleManager.battledata[siege].Defender);
+
+		// At peace with the castle's owner, the Emperor ends the march at its gates.
+		game = Worlds.Map(Worlds.OnPorta.Skip(2), Worlds.Unit(1, 6, 9, 200));
+		game.Key(KeyCode.S, true);
+		game.Wait(3f);
+		Assert.Equal(-1, World.Managers<BattleManager>().FindBattleByBase(13));
+		Assert.Equal(-1, FactionManager.factiondata[1].GetConquest());
+		Assert.Equal(AlgoType.Stay, UnitManager.unitdata[1].GetAlgo());
+		game.NoErrors();
 	}
 
 	[Fact]
@@ -203,9 +221,9 @@ public class WorldNewsTests
 	public void CountriesDeclareWarAndMakePeace()
 	{
 		GameHost game = World.Map("i_flag0=20");
-		string seen = Worlds.Watch(game, "和平を結びました", 24 * 30);
-		Assert.Contains("宣戦布告しました", seen);
-		Assert.Contains("和平を結びました", seen);
+		string seen = Worlds.Watch(game, "made peace with", 24 * 30);
+		Assert.Contains("declared war on", seen);
+		Assert.Contains("made peace with", seen);
 		game.NoErrors();
 	}
 
