@@ -59,6 +59,18 @@ public static partial class Scenes
 		return ammo.gameObject;
 	}
 
+	/// <summary>Ammo that hurts ahead by so far, the way it was spawned facing: the root takes
+	/// SetOwner and ends the shot with its life (range 0: it hurts nothing itself); its child hurts.</summary>
+	static GameObject Shot(string name, int atk, float range, float life, float ahead)
+	{
+		GameObject shot = Ammo(name, atk, 0, life, life);
+		GameObject hit = Ammo("Hit", atk, range, life, life);
+		hit.active = true;
+		hit.transform.parent = shot.transform;
+		hit.transform.localPosition = new Vector3(0, 0, ahead);
+		return shot;
+	}
+
 	/// <summary>BattleFire spreading ammo around the player every rate seconds, for time seconds.</summary>
 	static GameObject Fire(string name, GameObject ammo, float rate, float range, float time)
 	{
@@ -148,14 +160,17 @@ public static partial class Scenes
 		gui.BlueTip = Blank("BlueTip");
 		gui.OrderPrefab = Template("Order");
 		gui.ChangePrefab = Template("Change");
-		// The special attacks, from the code's own pieces; ArrowShot, Canon and HealWind (shots
-		// aimed ahead, healing) have none and stay blank.
+		// The special attacks, from the code's own pieces; the shots of ArrowShot and Canon hit
+		// ahead of the player, HealWind heals it.
 		gui.ArrowRain = Fire("ArrowRain", Ammo("Arrow", 120, 1, 1, 0.5f), 0.1f, 3, 5);
-		gui.ArrowShot = Template("ArrowShot");
+		gui.ArrowShot = Fire("ArrowShot", Shot("ShotArrow", 80, 1.5f, 0.5f, 2.5f), 0.1f, 0.3f, 3);
 		gui.ChargeShot = Ammo("Phalanx", 150, 20, 0.5f, 2);
 		gui.Mine = Fire("Mine", Ammo("Barrel", 200, 1.5f, 1, 30), 0.25f, 3, 2);
-		gui.Canon = Template("Canon");
-		gui.HealWind = Template("HealWind");
+		gui.Canon = Fire("Canon", Shot("CannonBall", 300, 2, 0.5f, 2), 0.5f, 0, 3);
+		HealWind heal = Template("HealWind").AddComponent<HealWind>();
+		heal.Rate = 0.25f;
+		heal.LifeTime = 10;
+		gui.HealWind = heal.gameObject;
 		gui.Guard = Fire("Guard", Ammo("FireWall", 100, 1, 0.5f, 1), 0.1f, 2, 10);
 		gui.Turret = Ammo("Sentinel", 150, 5, 1, 20);
 

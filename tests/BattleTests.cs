@@ -163,17 +163,40 @@ public class BattleTests
 	[Fact]
 	public void SpecialAttackSpendsAChargeAndActs()
 	{
-		GameHost game = Battle(Alone("i_playerdata_ult=7", "i_playerdata_ultnum=2"));
-		PlayerBattleManager b = Manager();
+		GameHost game = null;
+		// The player's hits with the attack, fired facing the foes or turned away for a second
+		int Hits(int ult, float turn)
+		{
+			game = Battle(Alone("i_playerdata_ult=" + ult, "i_playerdata_ultnum=2"));
+			game.Key(KeyCode.W, true);
+			game.Wait(2);
+			game.Key(KeyCode.W, false);
+			game.Wait(2);
+			game.Key(KeyCode.D, true);
+			game.Wait(turn);
+			game.Key(KeyCode.D, false);
+			game.Tap("2");
+			Assert.Equal(1, Player().GetUltNum());
+			Assert.Contains("1", game.Buttons());
+			game.Wait(3);
+			game.NoErrors();
+			return Manager().hit;
+		}
+		Assert.True(Hits(2, 0) > 0 && Hits(5, 0) > 0);
+		Assert.Equal(0, Hits(2, 1) + Hits(5, 1));
+		Assert.True(Hits(7, 0) > 0);
+
+		// Heal Wind heals while moving too, up to the maximum, and not the fallen
+		game = Battle(Alone("i_playerdata_ult=6", "i_playerdata_ultnum=2"));
+		Unit(0).SetHP(Unit(0).GetMaxHP() - 15);
+		game.Tap("2");
 		game.Key(KeyCode.W, true);
 		game.Wait(2);
 		game.Key(KeyCode.W, false);
-		game.Wait(2);
-		game.Tap("2");
-		Assert.Equal(1, Player().GetUltNum());
-		Assert.Contains("1", game.Buttons());
-		game.Wait(3);
-		Assert.True(b.hit > 0);
+		Assert.Equal(Unit(0).GetMaxHP(), Unit(0).GetHP());
+		Unit(0).SetHP(0);
+		game.Wait(1);
+		Assert.Equal(0, Unit(0).GetHP());
 		game.NoErrors();
 	}
 
