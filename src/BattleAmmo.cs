@@ -39,6 +39,9 @@ public class BattleAmmo : MonoBehaviour
 	
 	public void Update()
 	{
+		if(true == battle.gui.isEvent)
+			return;
+		
 		runtime += Time.deltaTime;
 		if(0 != LifeTime && LifeTime <= runtime)
 		{

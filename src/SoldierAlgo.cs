@@ -4,7 +4,7 @@ using UnityEngine;
 /// A unit's behaviour on the field, from its SoldierData. Whatever its order, it strikes the
 /// nearest enemy within reach (an archer's reach is range) once a rate. Otherwise, under Attack it
 /// goes for the nearest living enemy, under Guard it gathers at its master, under Wait it holds.
-/// Castles never move. Everything stops once the battle has ended.
+/// Castles never move. Everything stops while an event is shown and once the battle has ended.
 /// </summary>
 [System.Serializable]
 public class SoldierAlgo : MonoBehaviour
@@ -31,7 +31,7 @@ public class SoldierAlgo : MonoBehaviour
 	
 	public void Update()
 	{
-		if(true == battle.GetEnd() || 0 == data.GetHP())
+		if(true == battle.gui.isEvent || true == battle.GetEnd() || 0 == data.GetHP())
 			return;
 		
 		wait -= Time.deltaTime;

@@ -186,6 +186,20 @@ public class BattleTests
 		Assert.Equal(0, Hits(2, 1) + Hits(5, 1));
 		Assert.True(Hits(7, 0) > 0);
 
+		// While a hint is shown nothing fights, the fire wall neither; after it the fight goes on
+		PlayerBattleManager b = Manager();
+		World.Managers<BattleEventManager>().SetFlag(2, 0);
+		Unit(0).SetHP(Unit(0).GetHP() - 1);
+		game.Frame();
+		int hit = b.hit;
+		int[] hp = Array.ConvertAll(PlayerBattleManager.soldierdata, d => d == null ? 0 : d.GetHP());
+		game.Wait(2);
+		Assert.Equal(hit, b.hit);
+		Assert.Equal(hp, Array.ConvertAll(PlayerBattleManager.soldierdata, d => d == null ? 0 : d.GetHP()));
+		game.Through();
+		game.Wait(1);
+		Assert.True(b.hit > hit);
+
 		// Heal Wind heals while moving too, up to the maximum, and not the fallen
 		game = Battle(Alone("i_playerdata_ult=6", "i_playerdata_ultnum=2"));
 		Unit(0).SetHP(Unit(0).GetMaxHP() - 15);
