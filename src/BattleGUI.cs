@@ -707,7 +707,7 @@ public class BattleGUI : MonoBehaviour
 			{
 		        TalkStyle=GUI.skin.GetStyle("TalkText");
 		        TalkStyle.font=font;
-				talkrect=new Rect(sh/4+tw, sh/4*3+tw, sw-tw, sh/4-tw);
+				talkrect=new Rect(sh/4+tw, sh/4*3+tw, sw-sh/4-tw, sh/4-tw);
 				GUI.Box(talkrect, (talkStr), TalkStyle );
 			}
 			

@@ -360,8 +360,8 @@ public class CityGUI : MonoBehaviour
 				TalkStyle.font = font;
 				
 				// Talk text starts one quarter of the screen height in from the left, leaving a
-				// square for the face portrait drawn below.
-				talkrect = new Rect(sh/4+margin, sh/4*3+margin, sw - margin, sh/4-margin);
+				// square for the face portrait drawn below, and ends at the screen's right edge.
+				talkrect = new Rect(sh/4+margin, sh/4*3+margin, sw - sh/4 - margin, sh/4-margin);
 				GUI.Box(talkrect, talkStr, TalkStyle);
 			}
 			

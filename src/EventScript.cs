@@ -477,6 +477,10 @@ public class EventScript : MonoBehaviour
 				{
 					PlayerSide = 1;
 					i = 1;
+					Target1 = -1;		// the enemies fill their own slots from the first
+					Target2 = -1;
+					Target3 = -1;
+					Target4 = -1;
 				}
 				else if ( 1 == PlayerSide && UnitManager.unit.Length <= i )
 				{
@@ -1217,6 +1221,10 @@ public class EventScript : MonoBehaviour
 				{
 					PlayerSide = 1;
 					i = 1;
+					Target1 = -1;		// the enemies fill their own slots from the first
+					Target2 = -1;
+					Target3 = -1;
+					Target4 = -1;
 				}
 				else if ( 1 == PlayerSide && UnitManager.unit.Length <= i )
 				{
@@ -2411,9 +2419,9 @@ public class EventScript : MonoBehaviour
 				ID1 = @event.GetID( 1 );																// 遠征国の国家ID設定
 				ID2 = @event.GetID( 2 );																// 狙う拠点番号設定
 				ID3 = @event.GetID( 3 );
-				// ID3 is the faction defending the target base. Step 1 is reached only when the
-				// player's own faction is not the one starting the expedition. In that case it
-				// sets the defence without giving the player a quest.
+				// ID3 is the faction defending the target base. Step 0 goes on to 10 or 1000, so
+				// step 1, which would set the defence without a quest, is not reached: event 33,
+				// which follows this one in the news, sets it.
 				FactionManager.factiondata[ ID1 ].SetConquest( ID2 );									// 遠征拠点設定
 				
 				gui.ShowBackGround( 0 );
@@ -2699,6 +2707,10 @@ public class EventScript : MonoBehaviour
 				{
 					PlayerSide = 1;
 					i = 1;
+					Target1 = -1;		// the enemies fill their own slots from the first
+					Target2 = -1;
+					Target3 = -1;
+					Target4 = -1;
 				}
 				else if ( 1 == PlayerSide && UnitManager.unit.Length <= i )
 				{

@@ -173,7 +173,7 @@ public class GUIManager : MonoBehaviour
 			{
 				TalkStyle = GUI.skin.GetStyle("TalkText");
 				TalkStyle.font = font;
-				GUI.Box(new Rect(sh/4+margin, sh/4*3+margin, sw - margin, sh/4-margin), talkStr, TalkStyle);
+				GUI.Box(new Rect(sh/4+margin, sh/4*3+margin, sw - sh/4 - margin, sh/4-margin), talkStr, TalkStyle);
 			}
 			
 			if(true == isFGVisible)

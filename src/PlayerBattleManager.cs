@@ -422,7 +422,7 @@ public class PlayerBattleManager : MonoBehaviour {
 		if(flag == isFriend){
 			var ang = 180;
 			Quaternion rot = soldier[id].transform.rotation;
-			rot.y = ang;
+			rot = Quaternion.Euler(0, ang, 0);
 			soldier[id].transform.rotation = rot;
 			soldierdata[id].SetIsFriend(true);
 			soldierdata[id].SetMaster(-1);
@@ -819,9 +819,10 @@ public class PlayerBattleManager : MonoBehaviour {
 		}
 		Destroy(soldier[id]);
 		// Scans every slot and refills any that are empty, which also catches slots left null
-		// earlier when no group had room.
+		// earlier when no group had room. The dead one's slot counts as empty at once, as
+		// Destroy takes effect only at the end of the frame.
 		for(var i=0; i<soldier.Length; i++)
-			if(null == soldier[i])
+			if(null == soldier[i] || i == id)
 				CreateSoldier(i);
 	}
 	
@@ -885,7 +886,8 @@ public class PlayerBattleManager : MonoBehaviour {
 		// not ended again.
 		if(flag == End) return;
 		
-		// The player's death decides defeat. The loss of friend knights never does.
+		// The player's death decides defeat, even when the last enemy leader falls in the same
+		// frame. The loss of friend knights never does.
 		if(soldierdata[0].GetHP() == 0){
 			if(flag == AttackSiege){
 				if(player.GetLanguage() == 0)
@@ -908,7 +910,7 @@ public class PlayerBattleManager : MonoBehaviour {
 			StartCoroutine_Auto(EndBattle());
 		}
 		
-		if(eknightsum == 0){
+		else if(eknightsum == 0){
 			if(flag == AttackSiege){
 				if(player.GetLanguage() == 0)
 					gui.SetLog("城は陥落し、攻城戦に勝利した！");

@@ -144,11 +144,15 @@ public class PlayerControll : MonoBehaviour {
 			}
 			else {
 				// Backward input only marks the player as moving, with no Move call and no
-				// animation.
+				// animation; a push between -0.7 and 0.7 stands idle.
 				if ((moveJoystick.position.y < -0.7f)) {
 					
 					isMoving = true;
 					
+				}
+				else {
+					animation.CrossFade("idle");
+					isMoving = false;
 				}
 				
 				

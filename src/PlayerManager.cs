@@ -104,7 +104,8 @@ public class PlayerManager : MonoBehaviour
 		}
 		
 		
-		// Values 1 to 4 pick the ss, s, m or l font resource.
+		// Values 1 to 4 pick the ss, s, m or l font resource; any other value, as before the
+		// Title has stored one, takes size 2 as the Title does.
 		if(PlayerPrefs.GetInt("i_playerdata_font")==2)
 	        font = (Font)Resources.Load("s_mikapb");
 	    else if(PlayerPrefs.GetInt("i_playerdata_font")==3)
@@ -113,6 +114,8 @@ public class PlayerManager : MonoBehaviour
 	        font = (Font)Resources.Load("l_mikapb");
 		else if(PlayerPrefs.GetInt("i_playerdata_font")==1)
 	        font = (Font)Resources.Load("ss_mikapb");
+		else
+	        font = (Font)Resources.Load("s_mikapb");
 		
 		// The material is kept so callers can use it through GetFontMaterial without looking it up
 		// again.

@@ -215,8 +215,8 @@ public class TitleGUI : MonoBehaviour
 				// Unlike the other text styles, this assigns font without checking fontready.
 				this.TalkStyle.font = this.font;
 				// Talk text starts sh/4 in, leaving room for the square portrait at the left of
-				// the text panel.
-				this.talkrect = new Rect(this.sh / 4f + (float)num2, this.sh / 4f * 3f + (float)num2, this.sw - (float)num2, this.sh / 4f - (float)num2);
+				// the text panel, and ends at the screen's right edge.
+				this.talkrect = new Rect(this.sh / 4f + (float)num2, this.sh / 4f * 3f + (float)num2, this.sw - this.sh / 4f - (float)num2, this.sh / 4f - (float)num2);
 				GUI.Box(this.talkrect, this.talkStr, this.TalkStyle);
 			}
 			if (flag == this.isFGVisible)

@@ -299,6 +299,7 @@ public class BattleTests
 	public void BattleEventsFollowTheirFlags()
 	{
 		GameHost game = Battle("i_flag0=8", "i_flag1=0");
+		game.FitsTheScreen();
 		Event(game, "It's almost time for battle", 12, 0, 9);
 		Assert.Equal(BattleAlgoType.Wait, Unit(1).GetAlgo());
 		Event(game, "we are being attacked", 4, 1, 1);

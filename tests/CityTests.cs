@@ -267,6 +267,7 @@ public class CityTests
 		Assert.Contains("The continent of Asgard", game.ScreenText());
 		game.Wait(18);
 		Skip(game);
+		game.FitsTheScreen();
 		game.Tap("A slave");
 		Skip(game);
 		Assert.Equal(new[] { 1, 2 }, new[] { Pref("i_flag0"), Pref("i_unitdata0_UnitRank") });

@@ -148,15 +148,22 @@ public class MainBaseTests
 		Through(game);
 		Check("Field", new[] { "0", "-1", "-1", "-1", "-1" }, new[] { "12", "13", "-1", "-1", "-1" });
 
-		// A base of a foreign country, as a knight; its lord defends, the base in enemy slot 1.
+		// As a knight of the Empire, with Lucius (2) nearby joining first: the enemies' slots start anew.
+		game = World.Map(World.At(new Vector3(6.5f, 0, 5.5f)).Concat(new[] { "i_unitdata13_PosX=600", "i_unitdata13_PosZ=500",
+			"i_unitdata2_PosX=700", "i_unitdata2_PosZ=500", "i_unitdata0_UnitFaction=1", "i_unitdata0_UnitRank=3" }).ToArray());
+		game.Tap("TalkBtn", "Nicolas", "NextBtn", "Attack", "Yes");
+		Through(game);
+		Check("Field", new[] { "0", "2", "-1", "-1", "-1" }, new[] { "12", "13", "-1", "-1", "-1" });
+
+		// A base of a foreign country, as a knight, Bernard (13) beside; its lord defends, the base in enemy slot 1.
 		string[] gallia = World.At(new Vector3(6, 0, 45.5f)).Concat(new[] { "i_unitdata0_UnitFaction=3", "i_unitdata0_UnitRank=3" }).ToArray();
 		game = World.Map(gallia.Concat(new[] { "i_unitdata0_UnitRank=2" }).ToArray());
 		game.Tap("BaseBtn", "Attack", "Yes");
 		Assert.Contains("A mercenary cannot attack a castle", game.ScreenText());
-		game = World.Map(gallia);
+		game = World.Map(gallia.Concat(new[] { "i_unitdata13_PosX=650", "i_unitdata13_PosZ=4550" }).ToArray());
 		game.Tap("BaseBtn", "Attack", "Yes");
 		Through(game);
-		Check("AttackSiege", new[] { "0", "-1", "-1", "-1", "-1" }, new[] { "2", "1", "-1", "-1", "-1" });
+		Check("AttackSiege", new[] { "0", "13", "-1", "-1", "-1" }, new[] { "2", "1", "-1", "-1", "-1" });
 		Assert.Equal(3, PlayerPrefs.GetInt("i_RightToRule"));
 
 		// The Bandits' Den: enemy slot 0 is the camp, its type goes with it.
@@ -340,13 +347,17 @@ public class MainStoryTests
 	[Fact]
 	public void StoryStepsAlongFlagZero()
 	{
-		// The first arrival of a new game: quest, army 7, and on to the Bandits' Den.
-		GameHost game = Play.Start("Main", false, "i_playerdata_font=2", "language=1");
+		// The first arrival of a new game: quest, army 7, and on to the Bandits' Den. No font
+		// chosen yet, as when the map is the first scene run: the Title's default size 2.
+		GameHost game = Play.Start("Main", false, "language=1");
+		Assert.Same(Resources.Load("s_mikapb"), World.Managers<PlayerManager>().GetGUIFont());
+		game.FitsTheScreen();
 		game.NextUntil("Let's head towards the 【Bandits' Den】!");
 		game.Through();
 		Assert.Equal(7, PlayerPrefs.GetInt("i_flag0"));
 		Assert.Equal(7, UnitManager.unitdata[0].GetArmy());
 		Assert.Equal(0, World.Managers<PlayerManager>().GetQuest());
+		game.NoErrors();
 
 		// Each step waits on flag 0 and moves it on.
 		int[,] steps = { { 9, 10 }, { 11, 12 }, { 13, 14 }, { 17, 18 }, { 19, 20 } };

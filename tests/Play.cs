@@ -48,6 +48,14 @@ public static class Play
 	{
 		Assert.Empty(game.Errors);
 	}
+
+	/// <summary>Every box and label drawn last frame ends within the screen's width.</summary>
+	public static void FitsTheScreen(this GameHost game)
+	{
+		foreach (GUIRecord r in GUI.Drawn)
+			if (r.Kind == "box" || r.Kind == "label")
+				Assert.True(r.Rect.x + r.Rect.width <= Screen.width, r.Kind + " runs off the screen: " + r.Text);
+	}
 }
 
 /// <summary>The world map, with a running world as the map itself keeps it (a new world, written

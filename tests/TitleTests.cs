@@ -11,7 +11,9 @@ public class TitleTests
 		Assert.Contains("Starting Game", game.ScreenText());
 		game.Wait(1.2f);
 		Assert.Equal(new[] { "小さい/small", "ふつう/Normal", "大きい/Large" }, game.Buttons());
-		game.Tap("大きい/Large", "選びなおす/Reselect", "小さい/small", "進む/Ready", "英語/English", "いいえ/No", "英語/English", "はい/Yes");
+		game.Tap("大きい/Large", "選びなおす/Reselect", "小さい/small");
+		game.FitsTheScreen();
+		game.Tap("進む/Ready", "英語/English", "いいえ/No", "英語/English", "はい/Yes");
 		game.Wait(1.5f);
 		Assert.Equal("Opening", game.Scene);
 		Assert.Equal(1, PlayerPrefs.GetInt("i_playerdata_font"));
