@@ -421,8 +421,7 @@ public class PlayerBattleManager : MonoBehaviour {
 		soldieralgo[id].isCastle = true;
 		if(flag == isFriend){
 			var ang = 180;
-			Quaternion rot = soldier[id].transform.rotation;
-			rot = Quaternion.Euler(0, ang, 0);
+			Quaternion rot = Quaternion.Euler(0, ang, 0);
 			soldier[id].transform.rotation = rot;
 			soldierdata[id].SetIsFriend(true);
 			soldierdata[id].SetMaster(-1);
